@@ -43,20 +43,20 @@ namespace EclipseDescent
                     NetworkUser networkUser = instance.networkUser;
                     // Only players with a network user on this machine have a local profile to
                     // change; remote players are skipped here.
-                    if ((bool)networkUser)
+                    if (networkUser)
                     {
                         LocalUser localUser = networkUser.localUser;
                         if (localUser != null)
                         {
                             SurvivorDef survivorPreference = networkUser.GetSurvivorPreference();
-                            if ((bool)survivorPreference)
+                            if (survivorPreference)
                             {
                                 // The index is the played level minus the lowest unlockable level,
                                 // so it maps the current eclipse level to its unlockable. GetSafe
                                 // gives null for an out-of-range index, which the check below then
                                 // skips.
                                 UnlockableDef safe = ListUtils.GetSafe(EclipseRun.GetEclipseLevelUnlockablesForSurvivor(survivorPreference), num - EclipseRun.minUnlockableEclipseLevel);
-                                if ((bool)safe)
+                                if (safe)
                                 {
                                     localUser.userProfile.RevokeUnlockable(safe);
                                 }
