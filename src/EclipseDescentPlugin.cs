@@ -37,7 +37,7 @@ namespace EclipseDescent
             // Wins keep their unlocks; only a defeat revokes one.
             if (!runReport.gameEnding.isWin)
             {
-                int num = EclipseRun.GetEclipseLevelFromRuleBook(self.ruleBook);
+                int eclipseLevel = EclipseRun.GetEclipseLevelFromRuleBook(self.ruleBook);
                 foreach (PlayerCharacterMasterController instance in PlayerCharacterMasterController.instances)
                 {
                     NetworkUser networkUser = instance.networkUser;
@@ -55,10 +55,10 @@ namespace EclipseDescent
                                 // so it maps the current eclipse level to its unlockable. GetSafe
                                 // gives null for an out-of-range index, which the check below then
                                 // skips.
-                                UnlockableDef safe = ListUtils.GetSafe(EclipseRun.GetEclipseLevelUnlockablesForSurvivor(survivorPreference), num - EclipseRun.minUnlockableEclipseLevel);
-                                if (safe)
+                                UnlockableDef unlockable = ListUtils.GetSafe(EclipseRun.GetEclipseLevelUnlockablesForSurvivor(survivorPreference), eclipseLevel - EclipseRun.minUnlockableEclipseLevel);
+                                if (unlockable)
                                 {
-                                    localUser.userProfile.RevokeUnlockable(safe);
+                                    localUser.userProfile.RevokeUnlockable(unlockable);
                                 }
                             }
                         }
